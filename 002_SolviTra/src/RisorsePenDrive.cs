@@ -1278,7 +1278,7 @@ namespace SolviTra
 
         private void btnprprieta_Click(object sender, EventArgs e)
         {
-            Proprietà prop = new Proprietà();
+            prop_desk prop = new prop_desk();
             prop.MdiParent = MdiParent;
             prop.Show();
         }
