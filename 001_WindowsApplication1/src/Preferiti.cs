@@ -155,7 +155,7 @@ namespace WindowsApplication1
             try
             {
                 System.IO.DirectoryInfo cartella = new System.IO.DirectoryInfo(System.Windows.Forms.Application.StartupPath + @"\WebBrowser\Preferiti");
-                System.IO.FileInfo[] files = cartella.GetFiles("*.PrefWS");
+                System.IO.FileInfo[] files = cartella.GetFiles("*.prefWS");
                 foreach (System.IO.FileInfo file in files)
                 {
                     listView2.Items.Add(file.Name);
@@ -165,7 +165,7 @@ namespace WindowsApplication1
             {
                 System.IO.Directory.CreateDirectory(System.Windows.Forms.Application.StartupPath + @"\WebBrowser\Preferiti");
                 System.IO.DirectoryInfo cartella = new System.IO.DirectoryInfo(System.Windows.Forms.Application.StartupPath + @"\WebBrowser\Preferiti");
-                System.IO.FileInfo[] files = cartella.GetFiles("*.PrefWS");
+                System.IO.FileInfo[] files = cartella.GetFiles("*.prefWS");
                 foreach (System.IO.FileInfo file in files)
                 {
                     listView2.Items.Add(file.Name);
