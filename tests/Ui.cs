@@ -114,11 +114,11 @@ static class Ui
     // Focuses and selects the items of a list view with the given texts, as a click would.
     public static void Select(ListView list, params string[] texts)
     {
+        list.FocusedItem = list.Items.Cast<ListViewItem>().First(i => i.Text == texts[0]);
         foreach (ListViewItem item in list.Items)
         {
             item.Selected = texts.Contains(item.Text);
         }
-        list.FocusedItem = list.Items.Cast<ListViewItem>().First(i => i.Text == texts[0]);
         Application.DoEvents();
     }
 

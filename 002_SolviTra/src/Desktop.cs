@@ -471,11 +471,11 @@ namespace SolviTra
                 string modalità = reader.ReadLine();
                 if (modalità == "Estesa")
                 {
-                    sfondo(lvdesktop, Image.FromFile(Application.StartupPath + "\\System\\" + nomebitmap), "Estesa");
+                    sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + nomebitmap).Replace('\\', Path.DirectorySeparatorChar)), "Estesa");
                 }
                 else if (modalità == "Affiancata")
                 {
-                    sfondo(lvdesktop, Image.FromFile(Application.StartupPath + "\\System\\" + nomebitmap), "Affiancata");
+                    sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + nomebitmap).Replace('\\', Path.DirectorySeparatorChar)), "Affiancata");
                 }
             }
             reader.Close();
@@ -800,7 +800,7 @@ namespace SolviTra
                 // copied.
                 string[] FileList = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 int i;
-                int appstart = FileList[0].LastIndexOf("\\");
+                int appstart = FileList[0].LastIndexOf(Path.DirectorySeparatorChar);
                 string tiratoglifile = FileList[0].Remove(0, appstart);
                 string tiratpfile = tiratoglifile.Replace("\\", "");
                 FileInfo fi1 = new FileInfo(tiratpfile);

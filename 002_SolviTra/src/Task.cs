@@ -94,9 +94,16 @@ namespace SolviTra
             this.lvprocessi.Items.Clear();
             foreach (Process processo in Process.GetProcesses())
             {
-                ListViewItem item = new ListViewItem(processo.ProcessName);
-                item.SubItems.Add(processo.Id.ToString());
-                this.lvprocessi.Items.Add(item);
+                try
+                {
+                    ListViewItem item = new ListViewItem(processo.ProcessName);
+                    item.SubItems.Add(processo.Id.ToString());
+                    this.lvprocessi.Items.Add(item);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The process ended after the list was taken.
+                }
             }
         }
 
