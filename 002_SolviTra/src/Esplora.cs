@@ -323,7 +323,7 @@ namespace SolviTra
 			try
 			{
 				//anteprima
-				pbanteprima.Image=Bitmap.FromFile(txtpercorso.Text+"\\"+this.lvesplora.FocusedItem.Text);
+				pbanteprima.Image=Bitmap.FromFile((txtpercorso.Text+"\\"+this.lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar));
 			}
 			catch(Exception)
 			{
@@ -423,7 +423,7 @@ namespace SolviTra
 				string[] s=(string[])e.Data.GetData(DataFormats.FileDrop, false);
 					int i=0;
 					
-					int slash=s[i].LastIndexOf(@"\");
+					int slash=s[i].LastIndexOf(Path.DirectorySeparatorChar);
 					string soloslash=s[i].Remove(0,slash);
 					string soloslash2= soloslash.Replace(@"\","");
 					FileInfo fi1=new FileInfo(soloslash2);

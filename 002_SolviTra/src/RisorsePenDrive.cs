@@ -676,7 +676,7 @@ namespace SolviTra
                     catch { }
                     if (lvesplora.FocusedItem.ImageIndex == 0)
                     {
-                        if (txtpercorso.Text.EndsWith("\\"))
+                        if (txtpercorso.Text.EndsWith(Path.DirectorySeparatorChar.ToString()))
                         {
                             txtpercorso.Text = txtpercorso.Text + lvesplora.FocusedItem.Text;
                         }
@@ -1045,11 +1045,11 @@ namespace SolviTra
             {
                 if (txtpercorso.Text.EndsWith("\\"))
                 {
-                    pbanteprima.Image = Image.FromFile(txtpercorso.Text + lvesplora.FocusedItem.Text);
+                    pbanteprima.Image = Image.FromFile((txtpercorso.Text + lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar));
                 }
                 else
                 {
-                    pbanteprima.Image = Image.FromFile(txtpercorso.Text + "\\" + lvesplora.FocusedItem.Text);
+                    pbanteprima.Image = Image.FromFile((txtpercorso.Text + "\\" + lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar));
                 }
             }
             catch (Exception)
@@ -1140,8 +1140,8 @@ namespace SolviTra
                     lblrinomina.Text = e.Label;
                     lbltesto.Text = lvesplora.FocusedItem.Text;
 
-                    FileInfo FileToRename = new FileInfo(txtpercorso.Text + lbltesto.Text);
-                    FileToRename.MoveTo(txtpercorso.Text + lblrinomina.Text);
+                    FileInfo FileToRename = new FileInfo(txtpercorso.Text + "\\" + lbltesto.Text);
+                    FileToRename.MoveTo(txtpercorso.Text + "\\" + lblrinomina.Text);
 
 
                     GeneraListView(txtpercorso.Text);
@@ -1177,7 +1177,7 @@ namespace SolviTra
                 string[] path = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 int i = 0;
 
-                int idx = path[i].LastIndexOf(@"\");
+                int idx = path[i].LastIndexOf(Path.DirectorySeparatorChar);
                 string nomefile = path[i].Remove(0, idx);
                 string nomefile2 = nomefile.Replace(@"\", "");
                 FileInfo fileinfo = new FileInfo(nomefile2);
