@@ -43,7 +43,6 @@ namespace SolviTra
             // 
             // btnok
             // 
-            this.btnok.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnok.Location = new System.Drawing.Point(187, 72);
             this.btnok.Name = "btnok";
             this.btnok.Size = new System.Drawing.Size(75, 23);
