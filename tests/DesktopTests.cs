@@ -35,9 +35,13 @@ public class DesktopTests
         return scrivania;
     }
 
+    // Raises the menu's ItemClicked, then the item's Click, in the order a mouse click does;
+    // Mono's PerformClick raises only Click.
     void Click(string menuItem)
     {
-        Ui.Get<ToolStripMenuItem>(scrivania, menuItem).PerformClick();
+        ToolStripMenuItem item = Ui.Get<ToolStripMenuItem>(scrivania, menuItem);
+        Ui.Raise(item.Owner, "OnItemClicked", new ToolStripItemClickedEventArgs(item));
+        item.PerformClick();
         Application.DoEvents();
     }
 
@@ -70,16 +74,21 @@ public class DesktopTests
     }
 
     [Fact]
-    public void Delete_asks_then_removes_the_selected_file_or_folder()
+    public void Delete_asks_then_removes_the_selected_file_folder_or_several_items()
     {
         Start();
+        // Mono focuses the first item at start; after a refresh no item is focused or selected.
+        Click("aggiornaToolStripMenuItem");
+        Assert.Equal(new[] { "Error: Nessun elemento selezionato.. Impossibile eseguire l'eliminazione." }, Ui.Dialogs(() => Click("eliminaToolStripMenuItem"), "OK"));
+        Assert.Equal(new[] { "Cartella", "a.txt", "b.txt" }, DesktopFiles());
         Ui.Select(scrivania.lvdesktop, "a.txt");
         Assert.Equal(new[] { "Deleting file...: Do you want delete this file?" }, Ui.Dialogs(() => Click("eliminaToolStripMenuItem"), "No"));
         Assert.Contains("a.txt", DesktopFiles());
-        Ui.Dialogs(() => Click("eliminaToolStripMenuItem"), "Yes");
         Ui.Select(scrivania.lvdesktop, "Cartella");
         Ui.Dialogs(() => Click("eliminaToolStripMenuItem"), "Yes");
-        Assert.Equal(new[] { "b.txt" }, DesktopFiles());
+        Ui.Select(scrivania.lvdesktop, "a.txt", "b.txt");
+        Assert.StartsWith("Deleting files...: ", Ui.Dialogs(() => Click("eliminaToolStripMenuItem"), "Yes").Single());
+        Assert.Empty(DesktopFiles());
         Assert.DoesNotContain("a.txt", Ui.Texts(scrivania.lvdesktop));
     }
 
@@ -156,6 +165,21 @@ public class DesktopTests
     }
 
     [Fact]
+    public void Run_starts_the_typed_path_or_shows_the_error_and_stays()
+    {
+        Start();
+        Activate("Run");
+        Esegui run = miniso.MdiChildren.OfType<Esegui>().Single();
+        Ui.Get<TextBox>(run, "txtcomando").Text = Ui.PathOf("missing.sh");
+        Assert.StartsWith("Run: ", Ui.Dialogs(Ui.Get<Button>(run, "btnesegui").PerformClick).Single());
+        Assert.False(run.IsDisposed);
+        Ui.Get<TextBox>(run, "txtcomando").Text = Shortcuts.Script("run");
+        Ui.Get<Button>(run, "btnesegui").PerformClick();
+        Assert.True(Shortcuts.Ran("run"));
+        Assert.True(run.IsDisposed);
+    }
+
+    [Fact]
     public void About_shows_the_product_name_and_version()
     {
         Start();
@@ -178,8 +202,8 @@ public class DesktopTests
         Assert.Equal(new[] { "Error: Nessun processo selezionato." }, Ui.Dialogs(Ui.Get<Button>(task, "btntermina").PerformClick));
         item.Selected = true;
         Ui.Get<Button>(task, "btntermina").PerformClick();
-        Assert.True(sleeper.WaitForExit(5000));
         Assert.DoesNotContain(sleeper.Id.ToString(), processi.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+        Assert.True(sleeper.HasExited);
     }
 
     [Fact]

@@ -690,7 +690,7 @@ namespace SolviTra
         }
         private void eliminaToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            EliminaFile();
+            EliminaFile2();
         }
         private void apriToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -864,8 +864,10 @@ namespace SolviTra
         }
         private void Azioni_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            // Any click on the context menu rebuilds the list from disk.
-            GeneraListView(Application.StartupPath + "\\Desktop\\");
+            // Any click on the context menu but Delete rebuilds the list from disk: Delete acts on
+            // the selection, which a rebuild would clear, and rebuilds the list itself.
+            if (e.ClickedItem != this.eliminaToolStripMenuItem)
+                GeneraListView(Application.StartupPath + "\\Desktop\\");
         }
         private void lvdesktop_BeforeLabelEdit(object sender, LabelEditEventArgs e)
         {

@@ -126,7 +126,10 @@ namespace SolviTra
             }
             try
             {
-                Process.GetProcessById(int.Parse(this.lvprocessi.SelectedItems[0].SubItems[1].Text)).Kill();
+                Process processo = Process.GetProcessById(int.Parse(this.lvprocessi.SelectedItems[0].SubItems[1].Text));
+                // Kill only starts the end: the list is read again once the process has gone.
+                processo.Kill();
+                processo.WaitForExit(1000);
             }
             catch (Exception ex)
             {
