@@ -53,14 +53,19 @@ public class BrowserTests
     }
 
     [Fact]
-    public void A_favourite_opens_by_double_click_and_by_the_Vai_menu()
+    public void A_favourite_opens_by_double_click_and_by_the_Vai_menu_which_needs_a_selection()
     {
         Preferiti preferiti = OpenFavourites();
+        ToolStripMenuItem vai = Ui.Get<ToolStripMenuItem>(preferiti, "vaiToolStripMenuItem");
+        Ui.Get<ToolStripButton>(preferiti, "toolStripButton3").PerformClick();
+        var shown = Ui.Dialogs(vai.PerformClick, "OK");
+        Assert.Equal(new[] { "Attenzione: Nessun elemento selezionato..." }, shown);
+        Assert.Equal("http://home.test/", browser.urltext);
         Ui.Select(preferiti.listView2, "a.prefWS");
         Ui.Raise(preferiti.listView2, "OnDoubleClick", EventArgs.Empty);
         Assert.Equal("http://a.test/", browser.urltext);
         Ui.Select(preferiti.listView2, "b.prefWS");
-        Ui.Get<ToolStripMenuItem>(preferiti, "vaiToolStripMenuItem").PerformClick();
+        vai.PerformClick();
         Assert.Equal("http://b.test/", browser.urltext);
         Assert.Equal("http://b.test/", browser.toolStripTextBox1.Text);
     }
@@ -132,16 +137,19 @@ public class BrowserTests
     {
         Preferiti preferiti = OpenFavourites();
         ToolStripButton ie = Ui.Get<ToolStripButton>(preferiti, "toolStripButton2");
-        string current = Environment.CurrentDirectory;
-        string run = Path.Combine(Path.GetTempPath(), "ie-" + Guid.NewGuid());
-        Directory.CreateDirectory(run);
+        // The user's own Favorites folder is set aside while the test runs, and then put back.
+        string profile = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+        string folder = Path.Combine(profile, "Favorites");
+        string aside = folder + "-" + Guid.NewGuid();
+        if (Directory.Exists(folder))
+        {
+            Directory.Move(folder, aside);
+        }
         try
         {
-            Environment.CurrentDirectory = run;
             var shown = Ui.Dialogs(ie.PerformClick);
-            Assert.Equal(new[] { ": Cartella Preferiti nono trovata in C:\\Documents and Settings\\" + Environment.UserName + "\\Preferiti" }, shown);
+            Assert.Equal(new[] { ": Cartella Preferiti nono trovata in " + profile + "\\Favorites" }, shown);
             ie.PerformClick();
-            string folder = Path.Combine(run, "C:", "Documents and Settings", Environment.UserName, "Preferiti");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "x.url"), "");
             File.WriteAllText(Path.Combine(folder, "y.url"), "");
@@ -153,8 +161,14 @@ public class BrowserTests
         }
         finally
         {
-            Environment.CurrentDirectory = current;
-            Directory.Delete(run, true);
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
+            if (Directory.Exists(aside))
+            {
+                Directory.Move(aside, folder);
+            }
         }
     }
 
@@ -171,15 +185,17 @@ public class BrowserTests
     }
 
     [Fact]
-    public void Settings_show_the_home_and_save_a_new_one_and_go_there()
+    public void Settings_show_the_current_address_and_the_home_and_save_a_new_one_and_go_there()
     {
         Ui.Reset();
         browser = new Form1();
         browser.Show();
+        browser.toolStripTextBox1.Text = "http://shown.test/";
         Ui.Get<ToolStripButton>(browser, "toolStripButton3").PerformClick();
         Application.DoEvents();
         Impostazioni impostazioni = browser.OwnedForms.OfType<Impostazioni>().Single();
         Assert.Equal("http://home.test/", impostazioni.textBox2.Text);
+        Assert.Equal("http://shown.test/", impostazioni.textBox1.Text);
         impostazioni.textBox1.Text = "http://new-home.test/";
         var shown = Ui.Dialogs(impostazioni.button5.PerformClick, "OK");
         Assert.Equal(new[] { "Home impostata correttamente: Home salvata correttamente, Home attuale: \"http://new-home.test/\"" }, shown);

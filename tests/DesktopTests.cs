@@ -63,14 +63,17 @@ public class DesktopTests
     }
 
     [Fact]
-    public void New_makes_a_numbered_text_file_bitmap_and_folder()
+    public void New_makes_a_numbered_text_file_bitmap_and_folder_and_skips_a_name_taken()
     {
         Start();
+        // Three .txt files, so the number 3 is the one to skip.
+        File.WriteAllText(Ui.PathOf("Desktop", "Txt file 3.txt"), "keep");
         Click("fileDiTestoToolStripMenuItem");
         Click("immagineBitmapToolStripMenuItem");
         Click("cartellaToolStripMenuItem");
-        Assert.Equal(new[] { "Bitmap image 0.bmp", "Cartella", "New folder1", "Txt file 2.txt", "a.txt", "b.txt" }, DesktopFiles());
-        Assert.Contains("Txt file 2.txt", Ui.Texts(scrivania.lvdesktop));
+        Assert.Equal(new[] { "Bitmap image 0.bmp", "Cartella", "New folder1", "Txt file 3.txt", "Txt file 4.txt", "a.txt", "b.txt" }, DesktopFiles());
+        Assert.Equal("keep", File.ReadAllText(Ui.PathOf("Desktop", "Txt file 3.txt")));
+        Assert.Contains("Txt file 4.txt", Ui.Texts(scrivania.lvdesktop));
     }
 
     [Fact]
@@ -93,7 +96,7 @@ public class DesktopTests
     }
 
     [Fact]
-    public void A_label_edit_renames_the_file()
+    public void A_label_edit_renames_the_file_or_the_folder()
     {
         Start();
         Ui.Select(scrivania.lvdesktop, "a.txt");
@@ -102,6 +105,11 @@ public class DesktopTests
         Ui.Raise(scrivania.lvdesktop, "OnAfterLabelEdit", new LabelEditEventArgs(index, "c.txt"));
         Assert.Equal(new[] { "Cartella", "b.txt", "c.txt" }, DesktopFiles());
         Assert.Equal(Keys.Delete, Ui.Get<ToolStripMenuItem>(scrivania, "eliminaToolStripMenuItem").ShortcutKeys);
+        Ui.Select(scrivania.lvdesktop, "Cartella");
+        index = scrivania.lvdesktop.FocusedItem.Index;
+        var shown = Ui.Dialogs(() => Ui.Raise(scrivania.lvdesktop, "OnAfterLabelEdit", new LabelEditEventArgs(index, "Nuova")));
+        Assert.Empty(shown);
+        Assert.Equal(new[] { "Nuova", "b.txt", "c.txt" }, DesktopFiles());
     }
 
     [Fact]
@@ -121,12 +129,15 @@ public class DesktopTests
     }
 
     [Fact]
-    public void Refresh_lists_what_changed_on_disk()
+    public void Refresh_lists_what_changed_on_disk_with_no_new_icon_for_what_it_had()
     {
         Start();
+        ImageList images = Ui.Get<ImageList>(scrivania, "largeImageList");
+        int count = images.Images.Count;
         File.WriteAllText(Ui.PathOf("Desktop", "new.txt"), "");
         Click("aggiornaToolStripMenuItem");
         Assert.Contains("new.txt", Ui.Texts(scrivania.lvdesktop));
+        Assert.Equal(count, images.Images.Count);
     }
 
     void Activate(string text)

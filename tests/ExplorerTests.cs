@@ -151,25 +151,36 @@ public class ExplorerTests
             Assert.StartsWith("Created: ", Ui.Get<Label>(window, "lblcreazionelibero").Text);
             Assert.Equal(new Size(16, 16), Ui.Get<PictureBox>(window, "pbanteprima").Image.Size);
             Ui.Select(List(window), "pic.png");
-            Assert.Equal(new Size(10, 10), Ui.Get<PictureBox>(window, "pbanteprima").Image.Size);
+            Image preview = Ui.Get<PictureBox>(window, "pbanteprima").Image;
+            Assert.Equal(new Size(10, 10), preview.Size);
             Ui.Select(List(window), "Sub");
+            // The last preview is disposed, so a disposed image has no size to read.
+            Assert.Throws<ArgumentException>(() => preview.Size);
             Assert.StartsWith("Modified:", Ui.Get<Label>(window, "lblmodificaoccupato").Text);
             Assert.StartsWith("Created: ", Ui.Get<Label>(window, "lblcreazionelibero").Text);
         }
     }
 
     [Fact]
-    public void New_makes_a_numbered_text_file_bitmap_and_folder_in_both_windows()
+    public void New_makes_a_numbered_text_file_bitmap_and_folder_that_skip_a_name_taken_in_both_windows()
     {
         foreach (Form window in Both())
         {
+            // Two .txt files, so the number 2 is the one to skip.
+            File.WriteAllText(Path.Combine(FolderOf(window), "Txt file 2.txt"), "keep");
             Click(window, "fileDiTestoToolStripMenuItem");
             Click(window, "immagineBitmapToolStripMenuItem");
             Click(window, "cartellaToolStripMenuItem");
-            Assert.Contains("Txt file 1.txt", Ui.Texts(List(window)));
+            Assert.Contains("Txt file 3.txt", Ui.Texts(List(window)));
+            Assert.Equal("keep", File.ReadAllText(Path.Combine(FolderOf(window), "Txt file 2.txt")));
+            // The new files are closed: Mono refuses a second handle that shares nothing.
+            foreach (string name in new[] { "Txt file 3.txt", window is Esplora ? "Bitmap Image 0.bmp" : "Bitmap image0.bmp" })
+            {
+                File.Open(Path.Combine(FolderOf(window), name), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+            }
         }
-        Assert.Equal(new[] { "Bitmap Image 0.bmp", "Nuova cartella1", "Sub", "Txt file 1.txt", "a.txt", "pic.png" }, Entries(esplora));
-        Assert.Equal(new[] { "Bitmap image0.bmp", "New folder1", "Sub", "Txt file 1.txt", "a.txt", "pic.png" }, Entries(pen));
+        Assert.Equal(new[] { "Bitmap Image 0.bmp", "Nuova cartella1", "Sub", "Txt file 2.txt", "Txt file 3.txt", "a.txt", "pic.png" }, Entries(esplora));
+        Assert.Equal(new[] { "Bitmap image0.bmp", "New folder1", "Sub", "Txt file 2.txt", "Txt file 3.txt", "a.txt", "pic.png" }, Entries(pen));
     }
 
     [Fact]
@@ -184,17 +195,20 @@ public class ExplorerTests
             Ui.Dialogs(() => Click(window, link), "Yes");
             Assert.Equal(new[] { "pic.png" }, Entries(window));
             Assert.Equal(new[] { "pic.png" }, Ui.Texts(List(window)));
-            Directory.CreateDirectory(Path.Combine(FolderOf(window), "Gone"));
-            Click(window, "aggiornaToolStripMenuItem");
-            Ui.Select(List(window), "Gone");
-            Directory.Delete(Path.Combine(FolderOf(window), "Gone"));
-            var shown = Ui.Dialogs(() => Click(window, link), "Yes");
-            Assert.Equal("Access denied!", shown.Last().Split(new[] { ": " }, 2, StringSplitOptions.None)[1]);
+            foreach (string delete in new[] { link, "eliminaToolStripMenuItem" })
+            {
+                Directory.CreateDirectory(Path.Combine(FolderOf(window), "Gone"));
+                Click(window, "aggiornaToolStripMenuItem");
+                Ui.Select(List(window), "Gone");
+                Directory.Delete(Path.Combine(FolderOf(window), "Gone"));
+                var shown = Ui.Dialogs(() => Click(window, delete), "Yes");
+                Assert.Equal("Access denied!", shown.Last().Split(new[] { ": " }, 2, StringSplitOptions.None)[1]);
+            }
         }
     }
 
     [Fact]
-    public void A_label_edit_renames_a_file_in_both_windows_and_a_folder_in_Esplora()
+    public void A_label_edit_renames_a_file_and_a_folder_in_both_windows()
     {
         foreach (Form window in Both())
         {
@@ -204,10 +218,12 @@ public class ExplorerTests
             Ui.Raise(List(window), "OnAfterLabelEdit", new LabelEditEventArgs(index, "c.txt"));
             Assert.Equal(new[] { "Sub", "c.txt", "pic.png" }, Entries(window));
             Assert.Equal(Keys.Delete, Ui.Get<ToolStripMenuItem>(window, "eliminaToolStripMenuItem").ShortcutKeys);
+            Ui.Select(List(window), "Sub");
+            index = List(window).FocusedItem.Index;
+            var shown = Ui.Dialogs(() => Ui.Raise(List(window), "OnAfterLabelEdit", new LabelEditEventArgs(index, "Sub2")));
+            Assert.Empty(shown);
+            Assert.Equal(new[] { "Sub2", "c.txt", "pic.png" }, Entries(window));
         }
-        Ui.Select(List(esplora), "Sub");
-        Ui.Raise(List(esplora), "OnAfterLabelEdit", new LabelEditEventArgs(List(esplora).FocusedItem.Index, "Sub2"));
-        Assert.Equal(new[] { "Sub2", "c.txt", "pic.png" }, Entries(esplora));
     }
 
     [Fact]

@@ -22,7 +22,7 @@ namespace WindowsApplication1
 
         private void Impostazioni_Load(object sender, System.EventArgs e)
         {
-            Form1 f1 = new Form1();
+            Form1 f1 = (Form1)Owner;
             textBox1.Text = f1.toolStripTextBox1.Text;
             string reader;
             using (System.IO.StreamReader sr = new System.IO.StreamReader(System.Windows.Forms.Application.StartupPath + @"\WebBrowser\Preferiti\Home.txt"))

@@ -47,7 +47,7 @@ namespace WindowsApplication1
             toolStripButton2.Checked = true;
             try
             {
-                System.IO.DirectoryInfo cartella = new System.IO.DirectoryInfo(@"C:\Documents and Settings\" + System.Environment.UserName + @"\Preferiti");
+                System.IO.DirectoryInfo cartella = new System.IO.DirectoryInfo(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile) + @"\Favorites");
                 System.IO.FileInfo[] files = cartella.GetFiles("*.url");
                 foreach (System.IO.FileInfo file in files)
                 {
@@ -56,7 +56,7 @@ namespace WindowsApplication1
             }
             catch (System.IO.DirectoryNotFoundException)
             {
-                System.Windows.Forms.MessageBox.Show(@"Cartella Preferiti nono trovata in C:\Documents and Settings\" + System.Environment.UserName + @"\Preferiti");
+                System.Windows.Forms.MessageBox.Show("Cartella Preferiti nono trovata in " + System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile) + @"\Favorites");
             }
         }
 
@@ -126,11 +126,20 @@ namespace WindowsApplication1
 
         public void Vai_a_URL()
         {
+            if (listView2.FocusedItem == null)
+            {
+                System.Windows.Forms.MessageBox.Show("Nessun elemento selezionato...", "Attenzione");
+                return;
+            }
             Form1 f1 = (Form1)Owner;
             try
             {
                 using (System.IO.StreamReader sr = new System.IO.StreamReader(System.Windows.Forms.Application.StartupPath + @"\WebBrowser\Preferiti\" + listView2.FocusedItem.Text))
                 {
+                    if (wb != null)
+                    {
+                        wb.Navigated -= wb_Navigated;
+                    }
                     wb = (System.Windows.Forms.WebBrowser)f1.tabControl1.TabPages[f1.tabControl1.SelectedIndex].Controls[0];
                     wb.Navigated += wb_Navigated;
                     string url = sr.ReadLine();
@@ -144,7 +153,7 @@ namespace WindowsApplication1
             {
                 if (System.Windows.Forms.MessageBox.Show("Impossibile aprire il file, Aprire il File con Il Browser Predefinito ?", "Attenzione", System.Windows.Forms.MessageBoxButtons.OKCancel) == System.Windows.Forms.DialogResult.OK)
                 {
-                    System.Diagnostics.Process.Start(@"C:\Documents and Settings\" + System.Environment.UserName + @"\Preferiti\" + listView2.FocusedItem.Text);
+                    System.Diagnostics.Process.Start(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile) + @"\Favorites\" + listView2.FocusedItem.Text);
                 }
             }
         }

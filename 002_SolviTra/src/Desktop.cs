@@ -328,6 +328,8 @@ namespace SolviTra
         private System.Windows.Forms.Timer tmrridimensiona;
         public System.Windows.Forms.ListView lvdesktop;
         private System.Windows.Forms.ToolStripMenuItem proprietàToolStripMenuItem;
+        // The image index of each Accessori shortcut's icon, by the shortcut's path.
+        private System.Collections.Generic.Dictionary<string, int> iconeAccessori = new System.Collections.Generic.Dictionary<string, int>();
         private void EliminaFile2()
         {
             // With one selected item the focused item is confirmed and deleted, and with several
@@ -458,27 +460,28 @@ namespace SolviTra
                 FileStream str1 = File.Create(Application.StartupPath + "\\System\\back.txt");
                 str1.Close();
             }
-            StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\back.txt");
-            string nomebitmap = reader.ReadLine();
-            if (nomebitmap == "false")
+            using (StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\back.txt"))
             {
-                // The line holds a Color.ToArgb value, for example -16777216 for opaque black.
-                Color bckcol = Color.FromArgb(int.Parse(reader.ReadLine()));
-                this.lvdesktop.BackColor = bckcol;
-            }
-            else
-            {
-                string modalità = reader.ReadLine();
-                if (modalità == "Estesa")
+                string nomebitmap = reader.ReadLine();
+                if (nomebitmap == "false")
                 {
-                    sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + nomebitmap).Replace('\\', Path.DirectorySeparatorChar)), "Estesa");
+                    // The line holds a Color.ToArgb value, for example -16777216 for opaque black.
+                    Color bckcol = Color.FromArgb(int.Parse(reader.ReadLine()));
+                    this.lvdesktop.BackColor = bckcol;
                 }
-                else if (modalità == "Affiancata")
+                else
                 {
-                    sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + nomebitmap).Replace('\\', Path.DirectorySeparatorChar)), "Affiancata");
+                    string modalità = reader.ReadLine();
+                    if (modalità == "Estesa")
+                    {
+                        sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + nomebitmap).Replace('\\', Path.DirectorySeparatorChar)), "Estesa");
+                    }
+                    else if (modalità == "Affiancata")
+                    {
+                        sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + nomebitmap).Replace('\\', Path.DirectorySeparatorChar)), "Affiancata");
+                    }
                 }
             }
-            reader.Close();
         }
         public void sfondo(ListView listview, Image img, string modalita)
         {
@@ -569,15 +572,19 @@ namespace SolviTra
             foreach (string file in files)
             {
                 FileInfo fi = new FileInfo(file);
-                Win32Helper w32 = new Win32Helper();
-                Icon recuperaIcona = w32.getIcon(file, true);
-                // Every file in Accessori appends an icon but only .lnk files get an item, and
-                // images are only ever appended, so indexes stored earlier stay valid.
-                this.largeImageList.Images.Add(recuperaIcona);
+                // Only .lnk files get an item, and each shortcut's icon is appended once, on the
+                // first rebuild that lists it; images are only ever appended, so indexes stored
+                // earlier stay valid.
                 if (fi.Extension == ".lnk")
                 {
-                    // The shortcut uses the icon just appended, which is always the last one.
-                    this.lvdesktop.Items.Add(fi.Name, this.largeImageList.Images.Count - 1);
+                    if (!this.iconeAccessori.ContainsKey(file))
+                    {
+                        Win32Helper w32 = new Win32Helper();
+                        Icon recuperaIcona = w32.getIcon(file, true);
+                        this.largeImageList.Images.Add(recuperaIcona);
+                        this.iconeAccessori[file] = this.largeImageList.Images.Count - 1;
+                    }
+                    this.lvdesktop.Items.Add(fi.Name, this.iconeAccessori[file]);
                 }
             }
             try
@@ -749,9 +756,14 @@ namespace SolviTra
         {
             DirectoryInfo di = new DirectoryInfo(Application.StartupPath + "\\Desktop\\");
             FileInfo[] fi = di.GetFiles("*.zip");
-            // The number is the count of existing .zip files, so one existing archive gives "Zip
-            // file 1.zip".
-            string Name = fi.Length.ToString();
+            // The number starts at the count of existing .zip files and skips names already
+            // taken, so one existing archive gives "Zip file 1.zip".
+            int numero = fi.Length;
+            while (File.Exists(Application.StartupPath + "\\Desktop\\" + "Zip file " + numero + ".zip"))
+            {
+                numero++;
+            }
+            string Name = numero.ToString();
             FileInfo txt = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Zip file " + Name + ".zip");
             FileStream stream = txt.Create();
             stream.Close();
@@ -761,9 +773,14 @@ namespace SolviTra
         {
             DirectoryInfo di = new DirectoryInfo(Application.StartupPath + "\\Desktop\\");
             FileInfo[] fi = di.GetFiles("*.txt");
-            // The number is the count of existing .txt files, so three of them give "Txt file
-            // 3.txt".
-            string Txtname = fi.Length.ToString();
+            // The number starts at the count of existing .txt files and skips names already
+            // taken, so three of them give "Txt file 3.txt" unless that one exists.
+            int numero = fi.Length;
+            while (File.Exists(Application.StartupPath + "\\Desktop\\" + "Txt file " + numero + ".txt"))
+            {
+                numero++;
+            }
+            string Txtname = numero.ToString();
             FileInfo txt = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Txt file " + Txtname + ".txt");
             FileStream stream = txt.Create();
             stream.Close();
@@ -773,9 +790,14 @@ namespace SolviTra
         {
             DirectoryInfo di = new DirectoryInfo(Application.StartupPath + "\\Desktop\\");
             FileInfo[] fi = di.GetFiles("*.bmp");
-            // The number is the count of existing .bmp files, so with none the new file is "Bitmap
-            // image 0.bmp".
-            string Txtname = fi.Length.ToString();
+            // The number starts at the count of existing .bmp files and skips names already
+            // taken, so with none the new file is "Bitmap image 0.bmp".
+            int numero = fi.Length;
+            while (File.Exists(Application.StartupPath + "\\Desktop\\" + "Bitmap image " + numero + ".bmp"))
+            {
+                numero++;
+            }
+            string Txtname = numero.ToString();
             FileInfo txt = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Bitmap image " + Txtname + ".bmp");
             FileStream stream = txt.Create();
             stream.Close();
@@ -833,20 +855,20 @@ namespace SolviTra
             try
             {
                 this.WindowState = FormWindowState.Normal;
-                StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\desktop.ini");
-                string bit = reader.ReadLine();
-                if (bit == "nessuno")
+                using (StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\desktop.ini"))
                 {
-                    ColorConverter cb = new ColorConverter();
-                    this.lvdesktop.BackColor = (Color)cb.ConvertFromString(reader.ReadLine());
-                    reader.Close();
-                }
-                else
-                {
-                    ColorConverter cb = new ColorConverter();
-                    this.lvdesktop.BackColor = (Color)cb.ConvertFromString(reader.ReadLine());
-                    sfondo(lvdesktop, Image.FromFile(reader.ReadLine()), reader.ReadLine());
-                    reader.Close();
+                    string bit = reader.ReadLine();
+                    if (bit == "nessuno")
+                    {
+                        ColorConverter cb = new ColorConverter();
+                        this.lvdesktop.BackColor = (Color)cb.ConvertFromString(reader.ReadLine());
+                    }
+                    else
+                    {
+                        ColorConverter cb = new ColorConverter();
+                        this.lvdesktop.BackColor = (Color)cb.ConvertFromString(reader.ReadLine());
+                        sfondo(lvdesktop, Image.FromFile(reader.ReadLine()), reader.ReadLine());
+                    }
                 }
             }
             catch
@@ -887,8 +909,16 @@ namespace SolviTra
                 // edited label only after this handler returns, so lbltesto gets the old name and
                 // lblrinomina the new one.
                 this.lbltesto.Text = this.lvdesktop.FocusedItem.Text;
-                FileInfo fi = new FileInfo(Application.StartupPath + "\\Desktop\\" + lbltesto.Text);
-                fi.MoveTo(Application.StartupPath + "\\Desktop\\" + lblrinomina.Text);
+                // Folders have image index 0 and are moved as folders.
+                if (this.lvdesktop.FocusedItem.ImageIndex == 0)
+                {
+                    Directory.Move(Application.StartupPath + "\\Desktop\\" + lbltesto.Text, Application.StartupPath + "\\Desktop\\" + lblrinomina.Text);
+                }
+                else
+                {
+                    FileInfo fi = new FileInfo(Application.StartupPath + "\\Desktop\\" + lbltesto.Text);
+                    fi.MoveTo(Application.StartupPath + "\\Desktop\\" + lblrinomina.Text);
+                }
                 GeneraListView(Application.StartupPath + "\\Desktop\\");
                 try
                 {
@@ -897,15 +927,19 @@ namespace SolviTra
                     {
                         Directory.CreateDirectory(Application.StartupPath + "\\System\\");
                     }
-                    StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\back.txt");
-                    string a = reader.ReadLine();
-                    if (a == "false")
+                    // back.txt is read as aggiorna_sfondo reads it: "false" and a Color.ToArgb
+                    // value, or an image's name in System and its mode.
+                    using (StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\back.txt"))
                     {
-                        sfondo(lvdesktop, Image.FromFile(Application.StartupPath + "\\System\\background.bmp"), reader.ReadLine());
-                    }
-                    else
-                    {
-                        this.lvdesktop.BackColor = System.Drawing.Color.FromName(reader.ReadLine());
+                        string a = reader.ReadLine();
+                        if (a == "false")
+                        {
+                            this.lvdesktop.BackColor = Color.FromArgb(int.Parse(reader.ReadLine()));
+                        }
+                        else
+                        {
+                            sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + a).Replace('\\', Path.DirectorySeparatorChar)), reader.ReadLine());
+                        }
                     }
                 }
                 catch

@@ -101,6 +101,11 @@ namespace SolviTra
 		private void GeneraListView(String folderPath)
 		{
 			lvesplora.Clear();
+			// Each listing appends its files' icons again, so the last listing's icons go first.
+			while (largeImageList.Images.Count > 1)
+			{
+				largeImageList.Images.RemoveAt(1);
+			}
 			
 			try
 			{
@@ -253,17 +258,18 @@ namespace SolviTra
 				{
 					FileInfo InfoFile= new FileInfo(this.txtpercorso.Text+"\\"+this.lvesplora.FocusedItem.Text);
 					
-					decimal Gb=InfoFile.Length/1000000000;
-					string GigaBytes=InfoFile.LastWriteTime.ToString();
+					decimal Gb=Math.Round((decimal)InfoFile.Length/1000000000, 2);
+					string GigaBytes=InfoFile.CreationTime.ToString();
 					
-					decimal MegaByte=InfoFile.Length/1000000;
-					string MegaBytes=InfoFile.LastWriteTime.ToString();
+					decimal MegaByte=Math.Round((decimal)InfoFile.Length/1000000, 2);
+					string MegaBytes=InfoFile.CreationTime.ToString();
 					
-					decimal KiloByte=InfoFile.Length/1000;
-					string KiloBytes=InfoFile.LastWriteTime.ToString();
+					decimal KiloByte=Math.Round((decimal)InfoFile.Length/1000, 2);
+					string KiloBytes=InfoFile.CreationTime.ToString();
 					
 					decimal Byte=InfoFile.Length;
-					string Bytes=InfoFile.LastWriteTime.ToString();
+					string Bytes=InfoFile.CreationTime.ToString();
+					lblmodificaoccupato.Text="Modified:"+InfoFile.LastWriteTime;
 					
 					if (InfoFile.Length<=1000)
 					{
@@ -313,17 +319,20 @@ namespace SolviTra
 			try
 			{
 			this.lbltesto.Text=this.lvesplora.FocusedItem.Text;
+			this.collapsiblePanel1.Image=largeImageList.Images[this.lvesplora.FocusedItem.ImageIndex];
 			FileInfo f1=new FileInfo(this.txtpercorso.Text+"\\"+lbltesto.Text);
 			f1.MoveTo(this.txtpercorso.Text+"\\"+this.lvesplora.FocusedItem.Text);
-			this.collapsiblePanel1.Image=largeImageList.Images[this.lvesplora.FocusedItem.ImageIndex];
 			
 			}
 			catch{}
 			
 			try
 			{
-				//anteprima
-				pbanteprima.Image=Bitmap.FromFile((txtpercorso.Text+"\\"+this.lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar));
+				//anteprima: a copy of the image, so that the file is not kept open
+				if (pbanteprima.Image!=null)
+					pbanteprima.Image.Dispose();
+				using (Image anteprima=Bitmap.FromFile((txtpercorso.Text+"\\"+this.lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar)))
+					pbanteprima.Image=new Bitmap(anteprima);
 			}
 			catch(Exception)
 			{
@@ -335,10 +344,13 @@ namespace SolviTra
 		{
 			DirectoryInfo dir=new DirectoryInfo(txtpercorso.Text);
 			FileInfo[] filei=dir.GetFiles("*.zip");
-			string conto=filei.Length.ToString();
+			int numero=filei.Length;
+			while (File.Exists(txtpercorso.Text+@"\"+"Zip archive "+numero+".zip"))
+				numero++;
+			string conto=numero.ToString();
 			
 			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Zip archive "+conto+".zip");
-			f.Create();
+			f.Create().Close();
 			GeneraListView(txtpercorso.Text+@"\");
 		}
 		
@@ -346,10 +358,13 @@ namespace SolviTra
 		{
 			DirectoryInfo dir=new DirectoryInfo(txtpercorso.Text);
 			FileInfo[] filei=dir.GetFiles("*.txt");
-			string conto=filei.Length.ToString();
+			int numero=filei.Length;
+			while (File.Exists(txtpercorso.Text+@"\"+"Txt file "+numero+".txt"))
+				numero++;
+			string conto=numero.ToString();
 			
 			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Txt file "+conto+".txt");
-			f.Create();
+			f.Create().Close();
 			GeneraListView(txtpercorso.Text+@"\");
 		}
 		
@@ -357,10 +372,13 @@ namespace SolviTra
 		{
 			DirectoryInfo dir=new DirectoryInfo(txtpercorso.Text);
 			FileInfo[] filei=dir.GetFiles("*.bmp");
-			string conto=filei.Length.ToString();
+			int numero=filei.Length;
+			while (File.Exists(txtpercorso.Text+@"\"+"Bitmap Image "+numero+".bmp"))
+				numero++;
+			string conto=numero.ToString();
 			
 			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Bitmap Image "+conto+".bmp");
-			f.Create();
+			f.Create().Close();
 			GeneraListView(txtpercorso.Text+@"\");
 		}
 		
@@ -392,7 +410,9 @@ namespace SolviTra
 		{
 			try{ 
 				this.lblrinomina.Text=e.Label;
-				if (lvesplora.FocusedItem.ImageIndex!=0)
+				if (e.Label==null)
+					e.CancelEdit=true;
+				else if (lvesplora.FocusedItem.ImageIndex!=0)
 				{
 				File.Move(this.txtpercorso.Text+"\\"+this.lbltesto.Text,txtpercorso.Text+"\\"+lblrinomina.Text);
 				GeneraListView(txtpercorso.Text);

@@ -741,14 +741,14 @@ namespace SolviTra
                     DriveInfo di = new DriveInfo(lvesplora.FocusedItem.Text);
 
 
-                    decimal GByte1 = di.TotalSize / 1000000000;
-                    decimal GByte2 = di.TotalFreeSpace / 1000000000;
+                    decimal GByte1 = Math.Round((decimal)di.TotalSize / 1000000000, 2);
+                    decimal GByte2 = Math.Round((decimal)di.TotalFreeSpace / 1000000000, 2);
 
-                    decimal MByte1 = di.TotalSize / 1000000;
-                    decimal MByte2 = di.TotalFreeSpace / 1000000;
+                    decimal MByte1 = Math.Round((decimal)di.TotalSize / 1000000, 2);
+                    decimal MByte2 = Math.Round((decimal)di.TotalFreeSpace / 1000000, 2);
 
-                    decimal KByte1 = di.TotalSize / 1000;
-                    decimal KByte2 = di.TotalFreeSpace / 1000;
+                    decimal KByte1 = Math.Round((decimal)di.TotalSize / 1000, 2);
+                    decimal KByte2 = Math.Round((decimal)di.TotalFreeSpace / 1000, 2);
 
                     decimal Byte1 = di.TotalSize;
                     decimal Byte2 = di.TotalFreeSpace;
@@ -781,14 +781,15 @@ namespace SolviTra
                     FileInfo fi = new FileInfo(txtpercorso.Text + "\\" + lvesplora.FocusedItem.Text);
 
 
-                    decimal GByte = fi.Length / 1000000000;
-                    string LastTime4 = fi.LastWriteTime.ToString();
-                    decimal MByte = fi.Length / 1000000;
-                    string LastTime3 = fi.LastWriteTime.ToString();
-                    decimal KByte = fi.Length / 1000;
-                    string LastTime2 = fi.LastWriteTime.ToString();
+                    decimal GByte = Math.Round((decimal)fi.Length / 1000000000, 2);
+                    string LastTime4 = fi.CreationTime.ToString();
+                    decimal MByte = Math.Round((decimal)fi.Length / 1000000, 2);
+                    string LastTime3 = fi.CreationTime.ToString();
+                    decimal KByte = Math.Round((decimal)fi.Length / 1000, 2);
+                    string LastTime2 = fi.CreationTime.ToString();
                     decimal Byte = fi.Length;
-                    string LastTime1 = fi.LastWriteTime.ToString();
+                    string LastTime1 = fi.CreationTime.ToString();
+                    lblmodificaoccupato.Text = "Modified:" + fi.LastWriteTime;
 
 
                     if (fi.Length <= 1000)
@@ -895,6 +896,12 @@ namespace SolviTra
         private void GeneraListView(string folderPath)
         {
             lvesplora.Clear();
+            // Each listing appends its files' icons again, after the ten designed images, so the
+            // last listing's icons go first.
+            while (largeImageList.Images.Count > 10)
+            {
+                largeImageList.Images.RemoveAt(10);
+            }
 
             #region Add Directory
             try
@@ -932,7 +939,8 @@ namespace SolviTra
             catch (Exception eee)
             {
                 MessageBox.Show(eee.Message);
-                if (eee.Message == "The drive isn't ready yet")
+                // 0x80070015 is Windows' "The device is not ready": a drive with no media in it.
+                if (eee.HResult == unchecked((int)0x80070015))
                 {
                     risorse();
                 }
@@ -946,7 +954,7 @@ namespace SolviTra
                             risorse();
                         }
 
-                        if (txtpercorso.Text.Contains(txtpercorso.Text))
+                        else
                         {
                             txtpercorso.Text = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf("\\"));
                             GeneraListView(txtpercorso.Text);
@@ -989,22 +997,29 @@ namespace SolviTra
 
             if (r == DialogResult.Yes)
             {
-                if (lblindex.Text != "0")
+                try
                 {
-                    FileInfo fi = new FileInfo(txtpercorso.Text + "\\" + lblfile.Text);
-                    fi.Delete();
+                    if (lblindex.Text != "0")
+                    {
+                        FileInfo fi = new FileInfo(txtpercorso.Text + "\\" + lblfile.Text);
+                        fi.Delete();
 
-                    GeneraListView(txtpercorso.Text);
+                        GeneraListView(txtpercorso.Text);
+                    }
+                    else if (lblindex.Text == "0")
+                    {
+
+
+
+                        DirectoryInfo di = new DirectoryInfo(txtpercorso.Text + "\\" + lblcartella.Text);
+                        di.Delete(true);
+
+                        GeneraListView(txtpercorso.Text);
+                    }
                 }
-                else if (lblindex.Text == "0")
+                catch (Exception)
                 {
-
-
-
-                    DirectoryInfo di = new DirectoryInfo(txtpercorso.Text + "\\" + lblcartella.Text);
-                    di.Delete(true);
-
-                    GeneraListView(txtpercorso.Text);
+                    MessageBox.Show("Access denied!");
                 }
             }
         }
@@ -1041,15 +1056,27 @@ namespace SolviTra
             #endregion
             #region PBANTEPRIMA
 
+            // The preview is a copy of the image, so that the file is not kept open, and the last
+            // preview is disposed.
+            if (pbanteprima.Image != null)
+            {
+                pbanteprima.Image.Dispose();
+            }
             try
             {
                 if (txtpercorso.Text.EndsWith("\\"))
                 {
-                    pbanteprima.Image = Image.FromFile((txtpercorso.Text + lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar));
+                    using (Image anteprima = Image.FromFile((txtpercorso.Text + lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar)))
+                    {
+                        pbanteprima.Image = new Bitmap(anteprima);
+                    }
                 }
                 else
                 {
-                    pbanteprima.Image = Image.FromFile((txtpercorso.Text + "\\" + lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar));
+                    using (Image anteprima = Image.FromFile((txtpercorso.Text + "\\" + lvesplora.FocusedItem.Text).Replace('\\', Path.DirectorySeparatorChar)))
+                    {
+                        pbanteprima.Image = new Bitmap(anteprima);
+                    }
                 }
             }
             catch (Exception)
@@ -1066,10 +1093,15 @@ namespace SolviTra
             DirectoryInfo my = new DirectoryInfo(txtpercorso.Text);
             FileInfo[] fid = my.GetFiles("*.zip");
 
-            string number = fid.Length.ToString();
+            int numero = fid.Length;
+            while (File.Exists(txtpercorso.Text + "\\Zip archive " + numero + ".zip"))
+            {
+                numero++;
+            }
+            string number = numero.ToString();
 
             FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Zip archive " + number + ".zip");
-            nuovo.Create();
+            nuovo.Create().Close();
             GeneraListView(txtpercorso.Text + "\\");
         }
 
@@ -1078,10 +1110,15 @@ namespace SolviTra
             DirectoryInfo my = new DirectoryInfo(txtpercorso.Text);
             FileInfo[] fid = my.GetFiles("*.txt");
 
-            string number = fid.Length.ToString();
+            int numero = fid.Length;
+            while (File.Exists(txtpercorso.Text + "\\Txt file " + numero + ".txt"))
+            {
+                numero++;
+            }
+            string number = numero.ToString();
 
             FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Txt file " + number + ".txt");
-            nuovo.Create();
+            nuovo.Create().Close();
             GeneraListView(txtpercorso.Text + "\\");
         }
 
@@ -1090,10 +1127,15 @@ namespace SolviTra
             DirectoryInfo my = new DirectoryInfo(txtpercorso.Text);
             FileInfo[] fid = my.GetFiles("*.bmp");
 
-            string number = fid.Length.ToString();
+            int numero = fid.Length;
+            while (File.Exists(txtpercorso.Text + "\\Bitmap image" + numero + ".bmp"))
+            {
+                numero++;
+            }
+            string number = numero.ToString();
 
             FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Bitmap image" + number + ".bmp");
-            nuovo.Create();
+            nuovo.Create().Close();
             GeneraListView(txtpercorso.Text + "\\");
         }
 
@@ -1127,8 +1169,22 @@ namespace SolviTra
                 lblrinomina.Text = e.Label;
                 lbltesto.Text = lvesplora.FocusedItem.Text;
 
-                FileInfo FileToRename = new FileInfo(txtpercorso.Text + lbltesto.Text);
-                FileToRename.MoveTo(txtpercorso.Text + lblrinomina.Text);
+                // The separator is added unless the folder is a root that ends with one, and
+                // folders, with image index 0, are moved as folders.
+                string cartella = txtpercorso.Text.EndsWith(Path.DirectorySeparatorChar.ToString()) ? txtpercorso.Text : txtpercorso.Text + "\\";
+                if (e.Label == null)
+                {
+                    e.CancelEdit = true;
+                }
+                else if (lvesplora.FocusedItem.ImageIndex == 0)
+                {
+                    Directory.Move(cartella + lbltesto.Text, cartella + lblrinomina.Text);
+                }
+                else
+                {
+                    FileInfo FileToRename = new FileInfo(cartella + lbltesto.Text);
+                    FileToRename.MoveTo(cartella + lblrinomina.Text);
+                }
 
 
                 GeneraListView(txtpercorso.Text);
