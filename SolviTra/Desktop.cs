@@ -330,7 +330,7 @@ namespace SolviTra
         private System.Windows.Forms.ToolStripMenuItem proprietàToolStripMenuItem;
         // The image index of each Accessori shortcut's icon, by the shortcut's path.
         private System.Collections.Generic.Dictionary<string, int> iconeAccessori = new System.Collections.Generic.Dictionary<string, int>();
-        private void EliminaFile2()
+        private void EliminaSelezionati()
         {
             // With one selected item the focused item is confirmed and deleted, and with several
             // items all names are listed in one confirmation before each is deleted.
@@ -364,12 +364,12 @@ namespace SolviTra
             }
             else if (this.lvdesktop.SelectedItems.Count != 0 && this.lvdesktop.SelectedItems.Count > 1)
             {
-                string Input = "";
+                string elenco = "";
                 foreach (ListViewItem lvi in this.lvdesktop.SelectedItems)
                 {
-                    Input = Input + Environment.NewLine + lvi.Text;
+                    elenco = elenco + Environment.NewLine + lvi.Text;
                 }
-                DialogResult result = MessageBox.Show("Do you want delete this files: ?" + Environment.NewLine + Input, "Deleting files...", MessageBoxButtons.YesNo);
+                DialogResult result = MessageBox.Show("Do you want delete this files: ?" + Environment.NewLine + elenco, "Deleting files...", MessageBoxButtons.YesNo);
                 if (result == DialogResult.Yes)
                 {
                     foreach (ListViewItem lvi in this.lvdesktop.SelectedItems)
@@ -443,7 +443,7 @@ namespace SolviTra
         {
             return true;
         }
-        public void getpath(string nomefilelnk)
+        public void apriCollegamento(string nomefilelnk)
         {
             wsh = new IWshRuntimeLibrary.WshShellClass();
             // CreateShortcut on an existing .lnk path loads that shortcut, so TargetPath is the
@@ -597,11 +597,11 @@ namespace SolviTra
                 }
 
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
                 // This reports only errors from listing folderPath, while errors from the two
                 // earlier folders reach the caller.
-                MessageBox.Show(a.Message + Environment.NewLine + a.StackTrace);
+                MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
             }
         }
         private void AggiungiElementoListView(string Testo, int indice)
@@ -678,11 +678,11 @@ namespace SolviTra
                     // from Accessori, where GeneraListView lists .lnk files.
                     if (System.IO.File.Exists(Application.StartupPath + "\\Desktop\\" + this.lvdesktop.FocusedItem.Text))
                     {
-                        getpath(Application.StartupPath + "\\Desktop\\" + this.lvdesktop.FocusedItem.Text);
+                        apriCollegamento(Application.StartupPath + "\\Desktop\\" + this.lvdesktop.FocusedItem.Text);
                     }
                     else
                     {
-                        getpath(Application.StartupPath + "\\Accessori\\" + this.lvdesktop.FocusedItem.Text);
+                        apriCollegamento(Application.StartupPath + "\\Accessori\\" + this.lvdesktop.FocusedItem.Text);
                         System.Diagnostics.Process.Start(fi.FullName);
                     }
                 }
@@ -697,7 +697,7 @@ namespace SolviTra
         }
         private void eliminaToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            EliminaFile2();
+            EliminaSelezionati();
         }
         private void apriToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -735,11 +735,11 @@ namespace SolviTra
                 {
                     if (System.IO.File.Exists(Application.StartupPath + "\\Desktop\\" + this.lvdesktop.FocusedItem.Text))
                     {
-                        getpath(Application.StartupPath + "\\Desktop\\" + this.lvdesktop.FocusedItem.Text);
+                        apriCollegamento(Application.StartupPath + "\\Desktop\\" + this.lvdesktop.FocusedItem.Text);
                     }
                     else
                     {
-                        getpath(Application.StartupPath + "\\Accessori\\" + this.lvdesktop.FocusedItem.Text);
+                        apriCollegamento(Application.StartupPath + "\\Accessori\\" + this.lvdesktop.FocusedItem.Text);
                         System.Diagnostics.Process.Start(fi.FullName);
                     }
                 }
@@ -931,14 +931,14 @@ namespace SolviTra
                     // value, or an image's name in System and its mode.
                     using (StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\back.txt"))
                     {
-                        string a = reader.ReadLine();
-                        if (a == "false")
+                        string nomebitmap = reader.ReadLine();
+                        if (nomebitmap == "false")
                         {
                             this.lvdesktop.BackColor = Color.FromArgb(int.Parse(reader.ReadLine()));
                         }
                         else
                         {
-                            sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + a).Replace('\\', Path.DirectorySeparatorChar)), reader.ReadLine());
+                            sfondo(lvdesktop, Image.FromFile((Application.StartupPath + "\\System\\" + nomebitmap).Replace('\\', Path.DirectorySeparatorChar)), reader.ReadLine());
                         }
                     }
                 }
@@ -967,8 +967,8 @@ namespace SolviTra
             // There is no space before the number, so with two subfolders the new one is "New
             // folder2".
             string diInt = diname.Length.ToString();
-            DirectoryInfo Path = new DirectoryInfo(Application.StartupPath + "\\Desktop\\" + "New folder" + diInt);
-            Path.Create();
+            DirectoryInfo nuovaCartella = new DirectoryInfo(Application.StartupPath + "\\Desktop\\" + "New folder" + diInt);
+            nuovaCartella.Create();
             GeneraListView(Application.StartupPath + "\\Desktop\\");
         }
         private void tmrridimensiona_Tick_1(object sender, EventArgs e)
@@ -985,15 +985,15 @@ namespace SolviTra
         }
         private void informazioniSuToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form prefLo = new AboutBox();
-            prefLo.MdiParent = this.MdiParent;
-            prefLo.Show();
+            Form informazioni = new AboutBox();
+            informazioni.MdiParent = this.MdiParent;
+            informazioni.Show();
         }
         private void taskManagerToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            Form prefLo = new Task();
-            prefLo.MdiParent = this.MdiParent;
-            prefLo.Show();
+            Form task = new Task();
+            task.MdiParent = this.MdiParent;
+            task.Show();
         }
         private void tmrorologio_Tick(object sender, EventArgs e)
         {
@@ -1003,15 +1003,15 @@ namespace SolviTra
         }
         private void button2_Click(object sender, EventArgs e)
         {
-            Form prefLo = new Task();
-            prefLo.MdiParent = this.MdiParent;
-            prefLo.Show();
+            Form task = new Task();
+            task.MdiParent = this.MdiParent;
+            task.Show();
         }
         private void pbrisorse_Click(object sender, EventArgs e)
         {
-            Form prefLo = new RisorsePenDrive();
-            prefLo.MdiParent = this.MdiParent;
-            prefLo.Show();
+            Form risorse = new RisorsePenDrive();
+            risorse.MdiParent = this.MdiParent;
+            risorse.Show();
         }
         private void btntaskmngr_Click(object sender, EventArgs e)
         {

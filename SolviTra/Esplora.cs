@@ -32,7 +32,7 @@ namespace SolviTra
 		
 		#region Utilities
 		
-		public void getpath(string nomefilelnk){
+		public void apriCollegamento(string nomefilelnk){
 			wsh = new IWshRuntimeLibrary.WshShell();
 			wshsc = (IWshRuntimeLibrary.WshShortcut)wsh.CreateShortcut(nomefilelnk);
 			runProcess=Process.Start(wshsc.TargetPath);
@@ -68,12 +68,12 @@ namespace SolviTra
 			if (indice == -1)
 			{
 				Win32Helper h = new Win32Helper();
-				Icon l = h.getIcon(nomeFile);
+				Icon recuperaIcona = h.getIcon(nomeFile);
 				
-				if (l != null)
+				if (recuperaIcona != null)
 				{
-					Icon i = h.getIcon(nomeFile, true);
-					this.largeImageList.Images.Add(i);
+					Icon icon = h.getIcon(nomeFile, true);
+					this.largeImageList.Images.Add(icon);
 					
 					indice = this.largeImageList.Images.Count - 1;
 
@@ -129,8 +129,8 @@ namespace SolviTra
 				{
 					FileInfo fInfo = new FileInfo(f);	
 					Win32Helper h=new Win32Helper();
-					Icon i = h.getIcon(f, true);
-					largeImageList.Images.Add(i);
+					Icon icon = h.getIcon(f, true);
+					largeImageList.Images.Add(icon);
 					
 					AggiungiElementoListView(fInfo.Name, (largeImageList.Images.Count)-1);	
 				}				
@@ -189,7 +189,7 @@ namespace SolviTra
 							if (InfoFile.Extension==".lnk")
 							{
 								try
-								{ this.getpath(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);	
+								{ this.apriCollegamento(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);	
 								}
 								catch(Exception ex)
 								{
@@ -393,8 +393,8 @@ namespace SolviTra
 		void cartellaToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			DirectoryInfo dir=new DirectoryInfo(txtpercorso.Text);
-			DirectoryInfo[] files=dir.GetDirectories();
-			string conto=files.Length.ToString();
+			DirectoryInfo[] cartelle=dir.GetDirectories();
+			string conto=cartelle.Length.ToString();
 			
 			DirectoryInfo f =new DirectoryInfo(txtpercorso.Text+@"\"+"Nuova cartella"+conto);
 			f.Create();
@@ -468,15 +468,15 @@ namespace SolviTra
 				{
 					string sdfj=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1);
 					this.txtpercorso.Text=sdfj;
-					string scdf=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1); 
-					this.GeneraListView(scdf+@"\");
-					this.txtpercorso.Text=scdf+@"\";
+					string cartellaSuperiore=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1); 
+					this.GeneraListView(cartellaSuperiore+@"\");
+					this.txtpercorso.Text=cartellaSuperiore+@"\";
 				}
 				else
 				{
-					string szdf=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1); 
-					this.GeneraListView(szdf+@"\");
-					this.txtpercorso.Text=szdf+@"\";
+					string cartellaSuperiore=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1); 
+					this.GeneraListView(cartellaSuperiore+@"\");
+					this.txtpercorso.Text=cartellaSuperiore+@"\";
 				}
 				
 			}
@@ -567,7 +567,7 @@ namespace SolviTra
 							if (InfoFile.Extension==".lnk")
 							{
 								try
-								{ this.getpath(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);	
+								{ this.apriCollegamento(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);	
 								}
 								catch(Exception ex)
 								{

@@ -49,7 +49,7 @@ namespace SolviTra
         private Label lblindex;
         private Label lblrinomina;
         private Label lbltesto;
-        private Button btnprprieta;
+        private Button btnproprieta;
         private Button btnhome;
         private ToolTip toolTip1;
         private Label lblcreazionelibero;
@@ -128,7 +128,7 @@ namespace SolviTra
             this.lblrinomina = new System.Windows.Forms.Label();
             this.lbltesto = new System.Windows.Forms.Label();
             this.btnhome = new System.Windows.Forms.Button();
-            this.btnprprieta = new System.Windows.Forms.Button();
+            this.btnproprieta = new System.Windows.Forms.Button();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.llapri = new System.Windows.Forms.LinkLabel();
             this.lblimmagine = new System.Windows.Forms.Label();
@@ -446,23 +446,23 @@ namespace SolviTra
             this.btnhome.TabIndex = 23;
             this.btnhome.Text = "Pen-Drive";
             this.btnhome.UseVisualStyleBackColor = false;
-            this.btnhome.Click += new System.EventHandler(this.button1_Click);
+            this.btnhome.Click += new System.EventHandler(this.btnhome_Click);
             // 
-            // btnprprieta
+            // btnproprieta
             // 
-            this.btnprprieta.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnprprieta.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
-            this.btnprprieta.FlatAppearance.BorderSize = 0;
-            this.btnprprieta.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
-            this.btnprprieta.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
-            this.btnprprieta.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
-            this.btnprprieta.Location = new System.Drawing.Point(35, 349);
-            this.btnprprieta.Name = "btnprprieta";
-            this.btnprprieta.Size = new System.Drawing.Size(96, 29);
-            this.btnprprieta.TabIndex = 17;
-            this.btnprprieta.Text = "Properties";
-            this.btnprprieta.UseVisualStyleBackColor = false;
-            this.btnprprieta.Click += new System.EventHandler(this.btnprprieta_Click);
+            this.btnproprieta.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnproprieta.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+            this.btnproprieta.FlatAppearance.BorderSize = 0;
+            this.btnproprieta.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.btnproprieta.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.btnproprieta.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
+            this.btnproprieta.Location = new System.Drawing.Point(35, 349);
+            this.btnproprieta.Name = "btnproprieta";
+            this.btnproprieta.Size = new System.Drawing.Size(96, 29);
+            this.btnproprieta.TabIndex = 17;
+            this.btnproprieta.Text = "Properties";
+            this.btnproprieta.UseVisualStyleBackColor = false;
+            this.btnproprieta.Click += new System.EventHandler(this.btnproprieta_Click);
             // 
             // llapri
             // 
@@ -511,7 +511,7 @@ namespace SolviTra
             // 
             this.collapsiblePanelBar1.BackColor = System.Drawing.Color.CornflowerBlue;
             this.collapsiblePanelBar1.Border = 8;
-            this.collapsiblePanelBar1.Controls.Add(this.btnprprieta);
+            this.collapsiblePanelBar1.Controls.Add(this.btnproprieta);
             this.collapsiblePanelBar1.Controls.Add(this.btnhome);
             this.collapsiblePanelBar1.Controls.Add(this.collapsiblePanel1);
             this.collapsiblePanelBar1.Dock = System.Windows.Forms.DockStyle.Left;
@@ -652,7 +652,7 @@ namespace SolviTra
 
 		}
         #endregion
-        public void getpath(String nomefilelnk)
+        public void apriCollegamento(String nomefilelnk)
         {
                 //Dichiaro due oggetti: wsh e wshsc.
                 //L'oggetto wsh è quello generico
@@ -704,11 +704,11 @@ namespace SolviTra
                         {
                             try
                             {
-                                getpath(txtpercorso.Text + "\\" + lvesplora.FocusedItem.Text);
+                                apriCollegamento(txtpercorso.Text + "\\" + lvesplora.FocusedItem.Text);
                             }
-                            catch (Exception eee)
+                            catch (Exception ex)
                             {
-                                MessageBox.Show(eee.Message);
+                                MessageBox.Show(ex.Message);
                             }
                         }
                         else
@@ -718,9 +718,9 @@ namespace SolviTra
                     }
                 }
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                MessageBox.Show(eee.Message);
+                MessageBox.Show(ex.Message);
             }
         }
         private void info()
@@ -871,8 +871,8 @@ namespace SolviTra
 
                 if (icone != null)
                 {
-                    Icon icnpnwnld = helper.getIcon(nomeFile, true);
-                    largeImageList.Images.Add(icnpnwnld);
+                    Icon icon = helper.getIcon(nomeFile, true);
+                    largeImageList.Images.Add(icon);
                     idx = largeImageList.Images.Count - 1;
 
                     if (estensione != string.Empty)
@@ -906,9 +906,9 @@ namespace SolviTra
             #region Add Directory
             try
             {
-                foreach (String dirs in Directory.GetDirectories(folderPath))
+                foreach (String dir in Directory.GetDirectories(folderPath))
                 {
-                    DirectoryInfo dinfo = new DirectoryInfo(dirs);
+                    DirectoryInfo dinfo = new DirectoryInfo(dir);
                     AggiungiElementoListView(dinfo.Name, 0);
                 }
                 if (folderPath.Contains("\\\\"))
@@ -929,18 +929,18 @@ namespace SolviTra
                     FileInfo finfo = new FileInfo(file);
                     Win32Helper wh = new Win32Helper();
 
-                    Icon icnpnwnld = wh.getIcon(file, true);
+                    Icon icon = wh.getIcon(file, true);
 
-                    largeImageList.Images.Add(icnpnwnld);
+                    largeImageList.Images.Add(icon);
 
                     AggiungiElementoListView(finfo.Name, largeImageList.Images.Count - 1);
                 }
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                MessageBox.Show(eee.Message);
+                MessageBox.Show(ex.Message);
                 // 0x80070015 is Windows' "The device is not ready": a drive with no media in it.
-                if (eee.HResult == unchecked((int)0x80070015))
+                if (ex.HResult == unchecked((int)0x80070015))
                 {
                     risorse();
                 }
@@ -1090,10 +1090,10 @@ namespace SolviTra
 
         private void archivioZipToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DirectoryInfo my = new DirectoryInfo(txtpercorso.Text);
-            FileInfo[] fid = my.GetFiles("*.zip");
+            DirectoryInfo cartella = new DirectoryInfo(txtpercorso.Text);
+            FileInfo[] esistenti = cartella.GetFiles("*.zip");
 
-            int numero = fid.Length;
+            int numero = esistenti.Length;
             while (File.Exists(txtpercorso.Text + "\\Zip archive " + numero + ".zip"))
             {
                 numero++;
@@ -1107,10 +1107,10 @@ namespace SolviTra
 
         private void fileDiTestoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DirectoryInfo my = new DirectoryInfo(txtpercorso.Text);
-            FileInfo[] fid = my.GetFiles("*.txt");
+            DirectoryInfo cartella = new DirectoryInfo(txtpercorso.Text);
+            FileInfo[] esistenti = cartella.GetFiles("*.txt");
 
-            int numero = fid.Length;
+            int numero = esistenti.Length;
             while (File.Exists(txtpercorso.Text + "\\Txt file " + numero + ".txt"))
             {
                 numero++;
@@ -1124,10 +1124,10 @@ namespace SolviTra
 
         private void immagineBitmapToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DirectoryInfo my = new DirectoryInfo(txtpercorso.Text);
-            FileInfo[] fid = my.GetFiles("*.bmp");
+            DirectoryInfo cartella = new DirectoryInfo(txtpercorso.Text);
+            FileInfo[] esistenti = cartella.GetFiles("*.bmp");
 
-            int numero = fid.Length;
+            int numero = esistenti.Length;
             while (File.Exists(txtpercorso.Text + "\\Bitmap image" + numero + ".bmp"))
             {
                 numero++;
@@ -1141,10 +1141,10 @@ namespace SolviTra
 
         private void cartellaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            DirectoryInfo my = new DirectoryInfo(txtpercorso.Text);
-            DirectoryInfo[] fid = my.GetDirectories();
+            DirectoryInfo cartella = new DirectoryInfo(txtpercorso.Text);
+            DirectoryInfo[] esistenti = cartella.GetDirectories();
 
-            string number = fid.Length.ToString();
+            string number = esistenti.Length.ToString();
 
             DirectoryInfo nuovo = new DirectoryInfo(txtpercorso.Text + "\\New folder" + number);
             nuovo.Create();
@@ -1212,10 +1212,10 @@ namespace SolviTra
                     GeneraListView(txtpercorso.Text);
                 }
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
                 GeneraListView(txtpercorso.Text);
-                MessageBox.Show(eee.Message);
+                MessageBox.Show(ex.Message);
             }
             eliminaToolStripMenuItem.ShortcutKeys = Keys.Delete;
         }
@@ -1249,9 +1249,9 @@ namespace SolviTra
                 }
                 GeneraListView(txtpercorso.Text);
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                MessageBox.Show(eee.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -1263,16 +1263,16 @@ namespace SolviTra
                 {
                     string textbox = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
                     txtpercorso.Text = textbox;
-                    string mypath = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
-                    GeneraListView(mypath + "\\");
-                    txtpercorso.Text = mypath + "\\";
+                    string cartellaSuperiore = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
+                    GeneraListView(cartellaSuperiore + "\\");
+                    txtpercorso.Text = cartellaSuperiore + "\\";
 
                 }
                 else
                 {
-                    string mypath = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
-                    GeneraListView(mypath + "\\");
-                    txtpercorso.Text = mypath + "\\";
+                    string cartellaSuperiore = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
+                    GeneraListView(cartellaSuperiore + "\\");
+                    txtpercorso.Text = cartellaSuperiore + "\\";
 
                 }
             }
@@ -1332,7 +1332,7 @@ namespace SolviTra
 
 
 
-        private void btnprprieta_Click(object sender, EventArgs e)
+        private void btnproprieta_Click(object sender, EventArgs e)
         {
             prop_desk prop = new prop_desk();
             prop.MdiParent = MdiParent;
@@ -1358,7 +1358,7 @@ namespace SolviTra
             catch { }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnhome_Click(object sender, EventArgs e)
         {
             risorse();
         }

@@ -268,7 +268,7 @@ public class ExplorerTests
     [Fact]
     public void The_pen_drive_Properties_button_opens_the_desktop_properties()
     {
-        Click(pen, "btnprprieta");
+        Click(pen, "btnproprieta");
         Assert.Single(miniso.MdiChildren.OfType<prop_desk>());
     }
 }
