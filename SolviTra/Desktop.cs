@@ -457,8 +457,7 @@ namespace SolviTra
             // applies and the designed colour stays.
             if (!File.Exists(Application.StartupPath + "\\System\\back.txt"))
             {
-                FileStream str1 = File.Create(Application.StartupPath + "\\System\\back.txt");
-                str1.Close();
+                File.Create(Application.StartupPath + "\\System\\back.txt").Close();
             }
             using (StreamReader reader = new StreamReader(Application.StartupPath + "\\System\\back.txt"))
             {
@@ -466,8 +465,7 @@ namespace SolviTra
                 if (nomebitmap == "false")
                 {
                     // The line holds a Color.ToArgb value, for example -16777216 for opaque black.
-                    Color bckcol = Color.FromArgb(int.Parse(reader.ReadLine()));
-                    this.lvdesktop.BackColor = bckcol;
+                    this.lvdesktop.BackColor = Color.FromArgb(int.Parse(reader.ReadLine()));
                 }
                 else
                 {
@@ -489,8 +487,7 @@ namespace SolviTra
             {
                 // Estesa scales the image to the list view's size at this moment, and a later
                 // resize does not rescale it.
-                Image img1 = img.GetThumbnailImage(listview.Width, listview.Height, new Image.GetThumbnailImageAbort(this.ThumbnailCallback), IntPtr.Zero);
-                listview.BackgroundImage = img1;
+                listview.BackgroundImage = img.GetThumbnailImage(listview.Width, listview.Height, new Image.GetThumbnailImageAbort(this.ThumbnailCallback), IntPtr.Zero);
 
             }
             if (modalita == "Affiancata")
@@ -502,7 +499,6 @@ namespace SolviTra
         }
         private int AggiornaTabellaEstensioni(string nomeFile)
         {
-            string nomepath = this.lbltesto.Text;
             int indiceExt = nomeFile.LastIndexOf(".");
             string Estensione = string.Empty;
             if (indiceExt != -1)
@@ -763,10 +759,8 @@ namespace SolviTra
             {
                 numero++;
             }
-            string Name = numero.ToString();
-            FileInfo txt = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Zip file " + Name + ".zip");
-            FileStream stream = txt.Create();
-            stream.Close();
+            FileInfo nuovo = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Zip file " + numero + ".zip");
+            nuovo.Create().Close();
             GeneraListView(Application.StartupPath + "\\Desktop\\");
         }
         private void fileDiTestoToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -780,10 +774,8 @@ namespace SolviTra
             {
                 numero++;
             }
-            string Txtname = numero.ToString();
-            FileInfo txt = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Txt file " + Txtname + ".txt");
-            FileStream stream = txt.Create();
-            stream.Close();
+            FileInfo txt = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Txt file " + numero + ".txt");
+            txt.Create().Close();
             GeneraListView(Application.StartupPath + "\\Desktop\\");
         }
         private void immagineBitmapToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -797,10 +789,8 @@ namespace SolviTra
             {
                 numero++;
             }
-            string Txtname = numero.ToString();
-            FileInfo txt = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Bitmap image " + Txtname + ".bmp");
-            FileStream stream = txt.Create();
-            stream.Close();
+            FileInfo nuovo = new FileInfo(Application.StartupPath + "\\Desktop\\" + "Bitmap image " + numero + ".bmp");
+            nuovo.Create().Close();
             GeneraListView(Application.StartupPath + "\\Desktop\\");
         }
         private void taskManagerToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -822,17 +812,13 @@ namespace SolviTra
                 // copied.
                 string[] FileList = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 int i;
-                int appstart = FileList[0].LastIndexOf(Path.DirectorySeparatorChar);
-                string tiratoglifile = FileList[0].Remove(0, appstart);
-                string tiratpfile = tiratoglifile.Replace("\\", "");
-                FileInfo fi1 = new FileInfo(tiratpfile);
                 for (i = 0; i < FileList.Length; i++)
                 {
-                    tiratpfile = System.IO.Path.GetFileName(FileList[i]);
+                    string nomefile = System.IO.Path.GetFileName(FileList[i]);
                     // This item is only temporary, because GeneraListView below rebuilds the whole
                     // list.
-                    lvdesktop.Items.Add(tiratpfile);
-                    File.Copy(FileList[i], Application.StartupPath + "\\Desktop\\" + tiratpfile);
+                    lvdesktop.Items.Add(nomefile);
+                    File.Copy(FileList[i], Application.StartupPath + "\\Desktop\\" + nomefile);
                 }
                 GeneraListView(Application.StartupPath + "\\Desktop\\");
             }
@@ -963,11 +949,10 @@ namespace SolviTra
         private void cartellaToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             DirectoryInfo di = new DirectoryInfo(Application.StartupPath + "\\Desktop\\");
-            DirectoryInfo[] diname = di.GetDirectories();
+            DirectoryInfo[] cartelle = di.GetDirectories();
             // There is no space before the number, so with two subfolders the new one is "New
             // folder2".
-            string diInt = diname.Length.ToString();
-            DirectoryInfo nuovaCartella = new DirectoryInfo(Application.StartupPath + "\\Desktop\\" + "New folder" + diInt);
+            DirectoryInfo nuovaCartella = new DirectoryInfo(Application.StartupPath + "\\Desktop\\" + "New folder" + cartelle.Length);
             nuovaCartella.Create();
             GeneraListView(Application.StartupPath + "\\Desktop\\");
         }

@@ -17,7 +17,6 @@ namespace SolviTra
 
 		IWshRuntimeLibrary.WshShell wsh;
 		IWshRuntimeLibrary.WshShortcut wshsc;
-		Process runProcess = new Process();
 		
 		#endregion
 		
@@ -35,7 +34,7 @@ namespace SolviTra
 		public void apriCollegamento(string nomefilelnk){
 			wsh = new IWshRuntimeLibrary.WshShell();
 			wshsc = (IWshRuntimeLibrary.WshShortcut)wsh.CreateShortcut(nomefilelnk);
-			runProcess=Process.Start(wshsc.TargetPath);
+			Process.Start(wshsc.TargetPath);
 		}
 		
 		/// <summary>
@@ -198,7 +197,7 @@ namespace SolviTra
 								
 							}
 							else
-								runProcess=Process.Start(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);
+								Process.Start(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);
 							
 						}
 					
@@ -259,37 +258,33 @@ namespace SolviTra
 					FileInfo InfoFile= new FileInfo(this.txtpercorso.Text+"\\"+this.lvesplora.FocusedItem.Text);
 					
 					decimal Gb=Math.Round((decimal)InfoFile.Length/1000000000, 2);
-					string GigaBytes=InfoFile.CreationTime.ToString();
 					
 					decimal MegaByte=Math.Round((decimal)InfoFile.Length/1000000, 2);
-					string MegaBytes=InfoFile.CreationTime.ToString();
 					
 					decimal KiloByte=Math.Round((decimal)InfoFile.Length/1000, 2);
-					string KiloBytes=InfoFile.CreationTime.ToString();
 					
 					decimal Byte=InfoFile.Length;
-					string Bytes=InfoFile.CreationTime.ToString();
 					lblmodificaoccupato.Text="Modified:"+InfoFile.LastWriteTime;
 					
 					if (InfoFile.Length<=1000)
 					{
 						this.lbldimensione.Text="Occuped space: "+Byte.ToString()+"Byte";
-						this.lblcreazionelibero.Text="Created: "+Bytes.ToString();
+						this.lblcreazionelibero.Text="Created: "+InfoFile.CreationTime;
 					}
 					else if((InfoFile.Length>=1000)&&(InfoFile.Length<=1000000))
 					{
 						this.lbldimensione.Text="Occuped space: "+KiloByte.ToString()+"KB";
-						this.lblcreazionelibero.Text="Created: "+KiloBytes.ToString();
+						this.lblcreazionelibero.Text="Created: "+InfoFile.CreationTime;
 					}
 					else if((InfoFile.Length>=1000000)&&(InfoFile.Length<=1000000000))
 					{
 						this.lbldimensione.Text="Occuped space: "+MegaByte.ToString()+"MB";
-						this.lblcreazionelibero.Text="Created: "+MegaBytes.ToString();
+						this.lblcreazionelibero.Text="Created: "+InfoFile.CreationTime;
 					}
 					else if(InfoFile.Length>=1000000000)
 					{
 						this.lbldimensione.Text="Occuped space: "+Gb.ToString()+"GB";
-						this.lblcreazionelibero.Text="Created: "+GigaBytes.ToString();
+						this.lblcreazionelibero.Text="Created: "+InfoFile.CreationTime;
 					}
 				
 				}
@@ -347,9 +342,8 @@ namespace SolviTra
 			int numero=filei.Length;
 			while (File.Exists(txtpercorso.Text+@"\"+"Zip archive "+numero+".zip"))
 				numero++;
-			string conto=numero.ToString();
 			
-			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Zip archive "+conto+".zip");
+			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Zip archive "+numero+".zip");
 			f.Create().Close();
 			GeneraListView(txtpercorso.Text+@"\");
 		}
@@ -361,9 +355,8 @@ namespace SolviTra
 			int numero=filei.Length;
 			while (File.Exists(txtpercorso.Text+@"\"+"Txt file "+numero+".txt"))
 				numero++;
-			string conto=numero.ToString();
 			
-			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Txt file "+conto+".txt");
+			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Txt file "+numero+".txt");
 			f.Create().Close();
 			GeneraListView(txtpercorso.Text+@"\");
 		}
@@ -375,9 +368,8 @@ namespace SolviTra
 			int numero=filei.Length;
 			while (File.Exists(txtpercorso.Text+@"\"+"Bitmap Image "+numero+".bmp"))
 				numero++;
-			string conto=numero.ToString();
 			
-			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Bitmap Image "+conto+".bmp");
+			FileInfo f =new FileInfo(txtpercorso.Text+@"\"+"Bitmap Image "+numero+".bmp");
 			f.Create().Close();
 			GeneraListView(txtpercorso.Text+@"\");
 		}
@@ -394,9 +386,8 @@ namespace SolviTra
 		{
 			DirectoryInfo dir=new DirectoryInfo(txtpercorso.Text);
 			DirectoryInfo[] cartelle=dir.GetDirectories();
-			string conto=cartelle.Length.ToString();
 			
-			DirectoryInfo f =new DirectoryInfo(txtpercorso.Text+@"\"+"Nuova cartella"+conto);
+			DirectoryInfo f =new DirectoryInfo(txtpercorso.Text+@"\"+"Nuova cartella"+cartelle.Length);
 			f.Create();
 			GeneraListView(txtpercorso.Text+@"\");
 		}
@@ -443,15 +434,11 @@ namespace SolviTra
 				string[] s=(string[])e.Data.GetData(DataFormats.FileDrop, false);
 					int i=0;
 					
-					int slash=s[i].LastIndexOf(Path.DirectorySeparatorChar);
-					string soloslash=s[i].Remove(0,slash);
-					string soloslash2= soloslash.Replace(@"\","");
-					FileInfo fi1=new FileInfo(soloslash2);
 					for (i=0; i<s.Length;i++)
 					{
-					soloslash2=Path.GetFileName(s[i]);
-					this.lvesplora.Items.Add(soloslash2);
-					File.Copy(s[i], this.txtpercorso.Text+@"\"+soloslash2);
+					string nomefile=Path.GetFileName(s[i]);
+					this.lvesplora.Items.Add(nomefile);
+					File.Copy(s[i], this.txtpercorso.Text+@"\"+nomefile);
 					}
 					this.GeneraListView(this.txtpercorso.Text);
 			}
@@ -466,8 +453,7 @@ namespace SolviTra
 			{
 				if (this.txtpercorso.Text.LastIndexOf(@"\")==this.txtpercorso.Text.Length-1)
 				{
-					string sdfj=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1);
-					this.txtpercorso.Text=sdfj;
+					this.txtpercorso.Text=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1);
 					string cartellaSuperiore=this.txtpercorso.Text.Remove(this.txtpercorso.Text.LastIndexOf(@"\")-1); 
 					this.GeneraListView(cartellaSuperiore+@"\");
 					this.txtpercorso.Text=cartellaSuperiore+@"\";
@@ -488,20 +474,16 @@ namespace SolviTra
 			desktop d=new desktop();
 			this.MaximumSize=new Size(d.Width,d.Height);
 			
-			string s;
 			if(!this.Text.Contains("Autorun - "))
 			{
-				s=(this.Tag).ToString();
-				this.lblnome.Text=s;
+				this.lblnome.Text=this.Tag.ToString();
 				this.GeneraListView(Application.StartupPath+"\\Desktop\\"+lblnome.Text);
 				this.txtpercorso.Text=Application.StartupPath+"\\Desktop\\"+lblnome.Text;
 				return;
 			}
 			if(this.Text.Contains("Autorun - "))
 			{
-				string s1;
-				s1=(this.Tag).ToString();
-				this.lblnome.Text=s1;
+				this.lblnome.Text=this.Tag.ToString();
 				this.GeneraListView(lblnome.Text);
 				this.txtpercorso.Text=lblnome.Text;
 			}
@@ -576,7 +558,7 @@ namespace SolviTra
 								
 							}
 							else
-								runProcess=Process.Start(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);
+								Process.Start(this.txtpercorso.Text + "\\"+ this.lvesplora.FocusedItem.Text);
 							
 						}
 					
@@ -1138,7 +1120,6 @@ namespace SolviTra
 		private System.Windows.Forms.Label lblcreazionelibero;
 		private System.Windows.Forms.Label lbldimensione;
 		private System.Windows.Forms.Label lblimmagine;
-		private System.Windows.Forms.LinkLabel llelimina;
 		private System.Windows.Forms.Label lbltesto;
 		private System.Windows.Forms.Label lblrinomina;
 		private System.Windows.Forms.Label lblindex;

@@ -782,35 +782,31 @@ namespace SolviTra
 
 
                     decimal GByte = Math.Round((decimal)fi.Length / 1000000000, 2);
-                    string LastTime4 = fi.CreationTime.ToString();
                     decimal MByte = Math.Round((decimal)fi.Length / 1000000, 2);
-                    string LastTime3 = fi.CreationTime.ToString();
                     decimal KByte = Math.Round((decimal)fi.Length / 1000, 2);
-                    string LastTime2 = fi.CreationTime.ToString();
                     decimal Byte = fi.Length;
-                    string LastTime1 = fi.CreationTime.ToString();
                     lblmodificaoccupato.Text = "Modified:" + fi.LastWriteTime;
 
 
                     if (fi.Length <= 1000)
                     {
                         lbldimensione.Text = "Occuped space: " + Byte + "Byte";
-                        lblcreazionelibero.Text = "Created: " + LastTime1;
+                        lblcreazionelibero.Text = "Created: " + fi.CreationTime;
                     }
                     else if (fi.Length >= 1000 && fi.Length <= 1000000)
                     {
                         lbldimensione.Text = "Occuped space: " + KByte + "KB";
-                        lblcreazionelibero.Text = "Created: " + LastTime2;
+                        lblcreazionelibero.Text = "Created: " + fi.CreationTime;
                     }
                     else if (fi.Length >= 1000000 && fi.Length <= 1000000000)
                     {
                         lbldimensione.Text = "Occuped space: " + MByte + "MB";
-                        lblcreazionelibero.Text = "Created: " + LastTime3;
+                        lblcreazionelibero.Text = "Created: " + fi.CreationTime;
                     }
                     else if (fi.Length >= 1000000000)
                     {
                         lbldimensione.Text = "Occuped space: " + GByte + "GB";
-                        lblcreazionelibero.Text = "Created: " + LastTime4;
+                        lblcreazionelibero.Text = "Created: " + fi.CreationTime;
                     }
 
                 }
@@ -1098,9 +1094,8 @@ namespace SolviTra
             {
                 numero++;
             }
-            string number = numero.ToString();
 
-            FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Zip archive " + number + ".zip");
+            FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Zip archive " + numero + ".zip");
             nuovo.Create().Close();
             GeneraListView(txtpercorso.Text + "\\");
         }
@@ -1115,9 +1110,8 @@ namespace SolviTra
             {
                 numero++;
             }
-            string number = numero.ToString();
 
-            FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Txt file " + number + ".txt");
+            FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Txt file " + numero + ".txt");
             nuovo.Create().Close();
             GeneraListView(txtpercorso.Text + "\\");
         }
@@ -1132,9 +1126,8 @@ namespace SolviTra
             {
                 numero++;
             }
-            string number = numero.ToString();
 
-            FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Bitmap image" + number + ".bmp");
+            FileInfo nuovo = new FileInfo(txtpercorso.Text + "\\Bitmap image" + numero + ".bmp");
             nuovo.Create().Close();
             GeneraListView(txtpercorso.Text + "\\");
         }
@@ -1144,9 +1137,7 @@ namespace SolviTra
             DirectoryInfo cartella = new DirectoryInfo(txtpercorso.Text);
             DirectoryInfo[] esistenti = cartella.GetDirectories();
 
-            string number = esistenti.Length.ToString();
-
-            DirectoryInfo nuovo = new DirectoryInfo(txtpercorso.Text + "\\New folder" + number);
+            DirectoryInfo nuovo = new DirectoryInfo(txtpercorso.Text + "\\New folder" + esistenti.Length);
             nuovo.Create();
 
             GeneraListView(txtpercorso.Text + "\\");
@@ -1232,19 +1223,12 @@ namespace SolviTra
 
                 string[] path = (string[])e.Data.GetData(DataFormats.FileDrop, false);
                 int i = 0;
-
-                int idx = path[i].LastIndexOf(Path.DirectorySeparatorChar);
-                string nomefile = path[i].Remove(0, idx);
-                string nomefile2 = nomefile.Replace(@"\", "");
-                FileInfo fileinfo = new FileInfo(nomefile2);
-
-                i = 0;
-                while (i < (path.Length))
+                while (i < path.Length)
                 {
-                    nomefile2 = Path.GetFileName(path[i]);
+                    string nomefile = Path.GetFileName(path[i]);
 
-                    lvesplora.Items.Add(nomefile2);
-                    System.IO.File.Copy(path[i], @txtpercorso.Text + "\\" + nomefile2);
+                    lvesplora.Items.Add(nomefile);
+                    System.IO.File.Copy(path[i], txtpercorso.Text + "\\" + nomefile);
                     i++;
                 }
                 GeneraListView(txtpercorso.Text);
@@ -1261,8 +1245,7 @@ namespace SolviTra
             {
                 if ((txtpercorso.Text.LastIndexOf(@"\")) == txtpercorso.Text.Length - 1)
                 {
-                    string textbox = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
-                    txtpercorso.Text = textbox;
+                    txtpercorso.Text = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
                     string cartellaSuperiore = txtpercorso.Text.Remove(txtpercorso.Text.LastIndexOf(@"\") - 1);
                     GeneraListView(cartellaSuperiore + "\\");
                     txtpercorso.Text = cartellaSuperiore + "\\";
@@ -1306,23 +1289,19 @@ namespace SolviTra
 
                     if (driveInfo.DriveType == DriveType.CDRom)
                     {
-                        int num = 7;
-                        lvesplora.Items.Add(DeviceID, num);
+                        lvesplora.Items.Add(DeviceID, 7);
                     }
                     else if (driveInfo.DriveType == DriveType.Fixed)
                     {
-                        int num = 6;
-                        lvesplora.Items.Add(DeviceID, num);
+                        lvesplora.Items.Add(DeviceID, 6);
                     }
                     else if (driveInfo.DriveType == DriveType.Network)
                     {
-                        int num = 8;
-                        lvesplora.Items.Add(DeviceID, num);
+                        lvesplora.Items.Add(DeviceID, 8);
                     }
                     else if (driveInfo.DriveType == DriveType.Removable)
                     {
-                        int num = 9;
-                        lvesplora.Items.Add(DeviceID, num);
+                        lvesplora.Items.Add(DeviceID, 9);
                     }
                 }
             }
@@ -1379,22 +1358,20 @@ namespace SolviTra
 
                     if (driveInfo.DriveType == DriveType.CDRom)
                     {
-                        int num = 7;
-                        lvesplora.Items.Add(DeviceID, num);
+                        lvesplora.Items.Add(DeviceID, 7);
                     }
                     else if (driveInfo.DriveType == DriveType.Fixed)
                     {
-                        int num = 6;
-                        lvesplora.Items.Add(DeviceID, num);
+                        lvesplora.Items.Add(DeviceID, 6);
                     }
                     else if (driveInfo.DriveType == DriveType.Network)
                     {
-                        int num = 8;
-                        lvesplora.Items.Add(DeviceID, num);
+                        lvesplora.Items.Add(DeviceID, 8);
                     }
                     else if (driveInfo.DriveType == DriveType.Removable)
-                    { int num = 9;
-                        lvesplora.Items.Add(DeviceID, num); }
+                    {
+                        lvesplora.Items.Add(DeviceID, 9);
+                    }
                 }
             }
 

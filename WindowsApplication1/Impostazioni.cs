@@ -24,12 +24,10 @@ namespace WindowsApplication1
         {
             Form1 f1 = (Form1)Owner;
             textBox1.Text = f1.toolStripTextBox1.Text;
-            string reader;
             using (System.IO.StreamReader sr = new System.IO.StreamReader(System.Windows.Forms.Application.StartupPath + @"\WebBrowser\Preferiti\Home.txt"))
             {
-                reader = sr.ReadLine();
+                textBox2.Text = sr.ReadLine();
             }
-            textBox2.Text = reader;
         }
 
         private void button5_Click(object sender, System.EventArgs e)

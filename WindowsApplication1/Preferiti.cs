@@ -142,10 +142,7 @@ namespace WindowsApplication1
                     }
                     wb = (System.Windows.Forms.WebBrowser)f1.tabControl1.TabPages[f1.tabControl1.SelectedIndex].Controls[0];
                     wb.Navigated += wb_Navigated;
-                    string url = sr.ReadLine();
-                    f1.urltext = url;
-                    sr.Close();
-                    sr.Dispose();
+                    f1.urltext = sr.ReadLine();
                     f1.Vai_a_url(wb);
                 }
             }
