@@ -271,7 +271,7 @@ namespace SolviTra
             // tmrridimensiona
             // 
             this.tmrridimensiona.Enabled = true;
-            this.tmrridimensiona.Tick += new System.EventHandler(this.tmrridimensiona_Tick_2);
+            this.tmrridimensiona.Tick += new System.EventHandler(this.tmrridimensiona_Tick);
             // 
             // desktop
             // 
@@ -1012,7 +1012,7 @@ namespace SolviTra
         {
             this.lblrinomina.Text = this.lvdesktop.FocusedItem.Text;
         }
-        private void tmrridimensiona_Tick_2(object sender, EventArgs e)
+        private void tmrridimensiona_Tick(object sender, EventArgs e)
         {
             // This runs every 100 ms, the default interval, keeping the form at the top-left
             // corner and the list view 30 pixels shorter than the form.

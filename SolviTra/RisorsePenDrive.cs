@@ -188,7 +188,7 @@ namespace SolviTra
             this.Azioni.Name = "Azioni";
             this.Azioni.Size = new System.Drawing.Size(124, 70);
             this.Azioni.Text = "Azioni";
-            this.Azioni.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.Azioni_ItemClicked_1);
+            this.Azioni.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.Azioni_ItemClicked);
             // 
             // eliminaToolStripMenuItem
             // 
@@ -1377,7 +1377,7 @@ namespace SolviTra
 
         }
 
-        private void Azioni_ItemClicked_1(object sender, ToolStripItemClickedEventArgs e)
+        private void Azioni_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             GeneraListView(txtpercorso.Text);
         }
